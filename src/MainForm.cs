@@ -32,7 +32,7 @@ namespace CubeTranslationExtractor
       this.dbTreeview.ChildrenGetter = (TreeListView.ChildrenGetterDelegate) (model =>
       {
         Server server = model as Server;
-        return server != null ? (object) server.Databases : (object) null;
+        return server != null ? (IEnumerable) server.Databases : (IEnumerable) null;
       });
     }
 
@@ -58,7 +58,7 @@ namespace CubeTranslationExtractor
       backgroundWorker.DoWork += (DoWorkEventHandler) ((o, args) =>
       {
         this._olapServer = new Server();
-        this._olapServer.Connect(string.Format("Provider=MSOLAP;Data Source={0};", (object) this.toolStripTbxName));
+        this._olapServer.Connect(string.Format("Provider=MSOLAP;Data Source={0};", (object) this.toolStripTbxName.Text));
       });
       // The completed handler runs on the UI thread, so it may touch controls.
       backgroundWorker.RunWorkerCompleted += (RunWorkerCompletedEventHandler) ((o, args) =>
