@@ -21,6 +21,8 @@ namespace CubeTranslationExtractor
     public MainForm()
     {
       this.InitializeComponent();
+      // Mono lays a ToolStripTextBox out at its preferred width, which is 0 there.
+      this.toolStripTbxName.TextBox.MinimumSize = new Size(150, 0);
     }
 
     protected override void OnLoad(EventArgs e)
@@ -138,9 +140,12 @@ namespace CubeTranslationExtractor
         // The DefaultName column is renamed to the language's display name only after the worker
         // has finished filling the table.
         this._translationDataTable.Columns["DefaultName"].ColumnName = this.defaultLanguage;
+        // Mono's grid fails to paint when it sizes the columns to the cells while it binds.
+        this.GV.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
         // The grid is bound only after the worker ends, so it never reads rows while they are
         // being added.
         this.GV.DataSource = (object) this._translationDataTable;
+        this.GV.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
         this.EndProgress();
       });
       backgroundWorker.RunWorkerAsync((object) this.dbTreeview.CheckedObjects);
