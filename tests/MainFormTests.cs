@@ -105,7 +105,6 @@ namespace CubeTranslationExtractor.Tests
       });
       this.Connect(Path.Combine(SampleServer, "missing"));
       PumpUntil(() => caption != null);
-      Application.DoEvents();
       Assert.Equal("Error", caption);
       Assert.Equal("Disconnected", this.Get<ToolStripStatusLabel>("StatusBarConnectionState").Text);
       Assert.True(this.Get<ToolStripButton>("toolStripBtnConnect").Enabled);
