@@ -69,6 +69,7 @@ namespace CubeTranslationExtractor
         {
           MessageBox.Show(args.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
           this.StatusBarConnectionState.Text = "Disconnected";
+          this.toolStripBtnConnect.Enabled = true;
           this.EndProgress();
           return;
         }
@@ -87,6 +88,8 @@ namespace CubeTranslationExtractor
         this.EndProgress();
       });
       this.StartProgress();
+      // Connect waits for the worker, so no second worker replaces _olapServer while it connects.
+      this.toolStripBtnConnect.Enabled = false;
       backgroundWorker.RunWorkerAsync();
     }
 
@@ -94,6 +97,10 @@ namespace CubeTranslationExtractor
     {
       // A fresh table on each run keeps rows from an earlier run out of the grid.
       this._translationDataTable = new TranslationDataTable();
+      // Translate and Excel Export wait for the worker, so nothing else reads or fills the table
+      // while it is being filled.
+      this.toolStripBtnTranslate.Enabled = false;
+      this.toolStripBtnExcelExport.Enabled = false;
       this.StartProgress();
       BackgroundWorker backgroundWorker = new BackgroundWorker();
       backgroundWorker.DoWork += (DoWorkEventHandler) ((o, args) =>
@@ -137,6 +144,8 @@ namespace CubeTranslationExtractor
       });
       backgroundWorker.RunWorkerCompleted += (RunWorkerCompletedEventHandler) ((o, args) =>
       {
+        this.toolStripBtnTranslate.Enabled = true;
+        this.toolStripBtnExcelExport.Enabled = true;
         // The DefaultName column is renamed to the language's display name only after the worker
         // has finished filling the table.
         this._translationDataTable.Columns["DefaultName"].ColumnName = this.defaultLanguage;

@@ -71,22 +71,36 @@ namespace CubeTranslationExtractor.Tests
       this.Get<ToolStripButton>("toolStripBtnConnect").PerformClick();
     }
 
-    private DataTable TranslateSales()
+    private TreeListView ConnectToTheSample()
     {
       this.Connect(SampleServer);
       TreeListView tree = this.Get<TreeListView>("dbTreeview");
       PumpUntil(() => tree.Items.Count > 0);
-      tree.Items.Cast<ListViewItem>().Single(item => item.Text == "Sales").Checked = true;
-      this.Get<ToolStripButton>("toolStripBtnTranslate").PerformClick();
-      DataGridView grid = this.Get<DataGridView>("GV");
-      PumpUntil(() => grid.DataSource != null);
-      return (DataTable) grid.DataSource;
+      return tree;
+    }
+
+    private DataTable Translate()
+    {
+      ToolStripButton translate = this.Get<ToolStripButton>("toolStripBtnTranslate");
+      translate.PerformClick();
+      // Until the worker ends, no second run or export reads the table that it fills.
+      Assert.False(translate.Enabled || this.Get<ToolStripButton>("toolStripBtnExcelExport").Enabled);
+      PumpUntil(() => translate.Enabled);
+      return (DataTable) this.Get<DataGridView>("GV").DataSource;
+    }
+
+    private DataTable TranslateSales()
+    {
+      this.ConnectToTheSample().Items.Cast<ListViewItem>().Single(item => item.Text == "Sales").Checked = true;
+      return this.Translate();
     }
 
     [Fact]
     public void ConnectListsTheServerAndItsDatabases()
     {
       this.Connect(SampleServer);
+      // No second click starts another connect while this one runs.
+      Assert.False(this.Get<ToolStripButton>("toolStripBtnConnect").Enabled);
       PumpUntil(() => this.Get<ToolStripStatusLabel>("StatusBarConnectionState").Text == "Connected");
       Assert.True(this.Get<ToolStripButton>("toolStripBtnTranslate").Enabled);
       Assert.True(this.Get<ToolStripButton>("toolStripBtnExcelExport").Enabled);
