@@ -146,6 +146,14 @@ namespace CubeTranslationExtractor
       {
         this.toolStripBtnTranslate.Enabled = true;
         this.toolStripBtnExcelExport.Enabled = true;
+        if (args.Error != null)
+        {
+          MessageBox.Show(args.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          // The grid keeps the last complete table, and Excel Export saves that one.
+          this._translationDataTable = this.GV.DataSource as TranslationDataTable;
+          this.EndProgress();
+          return;
+        }
         // The DefaultName column is renamed to the language's display name only after the worker
         // has finished filling the table.
         this._translationDataTable.Columns["DefaultName"].ColumnName = this.defaultLanguage;

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using ClosedXML.Excel;
+using Microsoft.AnalysisServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -134,6 +135,24 @@ namespace CubeTranslationExtractor.Tests
       Assert.Equal(new object[] { "Measure - Orders", "Amount", "Betrag", "Importo" }, table.Rows[1].ItemArray);
       Assert.Equal(new object[] { "Hierarchy Attribute - Customer", "City", DBNull.Value, DBNull.Value }, table.Rows[9].ItemArray);
       Assert.DoesNotContain(table.Rows.Cast<DataRow>(), row => row["Object"].ToString().Contains("Ventes"));
+    }
+
+    [Fact]
+    public void TranslateThatFailsShowsTheErrorAndKeepsTheLastTable()
+    {
+      DataTable table = this.TranslateSales();
+      // A caption in a language that this machine doesn't know stops the worker.
+      this.Get<Server>("_olapServer").Databases[0].Cubes[0].Dimensions[0].Translations[0].Language = 4096;
+      string caption = null;
+      Answer(box =>
+      {
+        caption = box.Text;
+        box.Close();
+      });
+      this.Translate();
+      Assert.Equal("Error", caption);
+      Assert.Same(table, this.Get<DataGridView>("GV").DataSource);
+      Assert.Same(table, this.Get<TranslationDataTable>("_translationDataTable"));
     }
 
     [Fact]
