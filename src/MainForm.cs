@@ -97,6 +97,7 @@ namespace CubeTranslationExtractor
     {
       // A fresh table on each run keeps rows from an earlier run out of the grid.
       this._translationDataTable = new TranslationDataTable();
+      this.defaultLanguage = null;
       // Translate and Excel Export wait for the worker, so nothing else reads or fills the table
       // while it is being filled.
       this.toolStripBtnTranslate.Enabled = false;
@@ -155,8 +156,10 @@ namespace CubeTranslationExtractor
           return;
         }
         // The DefaultName column is renamed to the language's display name only after the worker
-        // has finished filling the table.
-        this._translationDataTable.Columns["DefaultName"].ColumnName = this.defaultLanguage;
+        // has finished filling the table, and only if a database was read and no column already
+        // holds that language's captions.
+        if (this.defaultLanguage != null && !this._translationDataTable.Columns.Contains(this.defaultLanguage))
+          this._translationDataTable.Columns["DefaultName"].ColumnName = this.defaultLanguage;
         // Mono's grid fails to paint when it sizes the columns to the cells while it binds.
         this.GV.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
         // The grid is bound only after the worker ends, so it never reads rows while they are

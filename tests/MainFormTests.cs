@@ -138,6 +138,23 @@ namespace CubeTranslationExtractor.Tests
     }
 
     [Fact]
+    public void TranslateKeepsTheDefaultNameHeaderWhenNoLanguageOrATakenOneWouldNameIt()
+    {
+      TreeListView tree = this.ConnectToTheSample();
+      // Sales gets a French caption, so Ventes, read last, finds its language's column taken.
+      this.Get<Server>("_olapServer").Databases[0].Cubes[0].MeasureGroups[0].Translations.Add(new Translation { Language = 1036, Caption = "Commandes" });
+      tree.Items[0].Checked = true;
+      DataTable both = this.Translate();
+      Assert.Equal(15, both.Rows.Count);
+      Assert.Equal("DefaultName", both.Columns[1].ColumnName);
+      // With nothing checked no database is read, and the last run's language names nothing.
+      tree.Items[0].Checked = false;
+      DataTable none = this.Translate();
+      Assert.Empty(none.Rows);
+      Assert.Equal("DefaultName", none.Columns[1].ColumnName);
+    }
+
+    [Fact]
     public void TranslateThatFailsShowsTheErrorAndKeepsTheLastTable()
     {
       DataTable table = this.TranslateSales();
