@@ -173,14 +173,19 @@ namespace CubeTranslationExtractor
 
     private void OnExcelExportClicked(object sender, EventArgs e)
     {
-      SaveFileDialog saveFileDialog = new SaveFileDialog();
-      saveFileDialog.Filter = "Excel Files (*.xls, *.xlsx)|*.xls;*.xlsx";
-      saveFileDialog.FileName = "Translation.xlsx";
-      if (saveFileDialog.ShowDialog() != DialogResult.OK)
-        return;
-      ClosedXML.Excel.XLWorkbook xlWorkbook = new ClosedXML.Excel.XLWorkbook();
-      xlWorkbook.Worksheets.Add((DataTable) this._translationDataTable, "Translation");
-      xlWorkbook.SaveAs(saveFileDialog.FileName);
+      using (SaveFileDialog saveFileDialog = new SaveFileDialog())
+      {
+        // The workbook is written as .xlsx only.
+        saveFileDialog.Filter = "Excel Files (*.xlsx)|*.xlsx";
+        saveFileDialog.FileName = "Translation.xlsx";
+        if (saveFileDialog.ShowDialog() != DialogResult.OK)
+          return;
+        using (ClosedXML.Excel.XLWorkbook xlWorkbook = new ClosedXML.Excel.XLWorkbook())
+        {
+          xlWorkbook.Worksheets.Add((DataTable) this._translationDataTable, "Translation");
+          xlWorkbook.SaveAs(saveFileDialog.FileName);
+        }
+      }
     }
   }
 }
