@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -30,12 +29,12 @@ namespace CubeTranslationExtractor
       base.OnLoad(e);
       // Only the server node expands, so databases are leaves and get the check boxes that choose
       // what to read.
-      this.dbTreeview.CanExpandGetter = (TreeListView.CanExpandGetterDelegate) (model => model is Server);
-      this.dbTreeview.ChildrenGetter = (TreeListView.ChildrenGetterDelegate) (model =>
+      this.dbTreeview.CanExpandGetter = model => model is Server;
+      this.dbTreeview.ChildrenGetter = model =>
       {
         Server server = model as Server;
-        return server != null ? (IEnumerable) server.Databases : (IEnumerable) null;
-      });
+        return server != null ? server.Databases : null;
+      };
     }
 
     private void StartProgress()
@@ -57,13 +56,13 @@ namespace CubeTranslationExtractor
       BackgroundWorker backgroundWorker = new BackgroundWorker();
       // Connect blocks, so it runs on the worker thread. An exception thrown here reaches the
       // completed handler as args.Error.
-      backgroundWorker.DoWork += (DoWorkEventHandler) ((o, args) =>
+      backgroundWorker.DoWork += (o, args) =>
       {
         this._olapServer = new Server();
-        this._olapServer.Connect(string.Format("Provider=MSOLAP;Data Source={0};", (object) this.toolStripTbxName.Text));
-      });
+        this._olapServer.Connect(string.Format("Provider=MSOLAP;Data Source={0};", this.toolStripTbxName.Text));
+      };
       // The completed handler runs on the UI thread, so it may touch controls.
-      backgroundWorker.RunWorkerCompleted += (RunWorkerCompletedEventHandler) ((o, args) =>
+      backgroundWorker.RunWorkerCompleted += (o, args) =>
       {
         if (args.Error != null)
         {
@@ -81,12 +80,12 @@ namespace CubeTranslationExtractor
         this.toolStripBtnTranslate.Enabled = true;
         this.toolStripBtnExcelExport.Enabled = true;
         this.StatusBarConnectionState.ForeColor = Color.Green;
-        this.dbTreeview.Roots = (IEnumerable) new Server[1]
+        this.dbTreeview.Roots = new Server[1]
         {
           this._olapServer
         };
         this.EndProgress();
-      });
+      };
       this.StartProgress();
       // Connect waits for the worker, so no second worker replaces _olapServer while it connects.
       this.toolStripBtnConnect.Enabled = false;
@@ -104,14 +103,14 @@ namespace CubeTranslationExtractor
       this.toolStripBtnExcelExport.Enabled = false;
       this.StartProgress();
       BackgroundWorker backgroundWorker = new BackgroundWorker();
-      backgroundWorker.DoWork += (DoWorkEventHandler) ((o, args) =>
+      backgroundWorker.DoWork += (o, args) =>
       {
         // If the argument is not an ArrayList, every database on the server is read. OfType drops
         // a checked server root, so only databases remain.
         ArrayList arrayList = args.Argument as ArrayList;
         foreach (Database database in arrayList != null
-          ? ((IEnumerable) arrayList.ToArray()).OfType<Database>()
-          : ((IEnumerable) this._olapServer.Databases).OfType<Database>())
+          ? arrayList.OfType<Database>()
+          : this._olapServer.Databases.OfType<Database>())
         {
           CultureInfo cultureInfo = new CultureInfo(database.Language);
           // With several databases, the last one read sets the language header.
@@ -142,8 +141,8 @@ namespace CubeTranslationExtractor
             }
           }
         }
-      });
-      backgroundWorker.RunWorkerCompleted += (RunWorkerCompletedEventHandler) ((o, args) =>
+      };
+      backgroundWorker.RunWorkerCompleted += (o, args) =>
       {
         this.toolStripBtnTranslate.Enabled = true;
         this.toolStripBtnExcelExport.Enabled = true;
@@ -164,11 +163,11 @@ namespace CubeTranslationExtractor
         this.GV.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
         // The grid is bound only after the worker ends, so it never reads rows while they are
         // being added.
-        this.GV.DataSource = (object) this._translationDataTable;
+        this.GV.DataSource = this._translationDataTable;
         this.GV.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
         this.EndProgress();
-      });
-      backgroundWorker.RunWorkerAsync((object) this.dbTreeview.CheckedObjects);
+      };
+      backgroundWorker.RunWorkerAsync(this.dbTreeview.CheckedObjects);
     }
 
     private void OnExcelExportClicked(object sender, EventArgs e)
@@ -182,7 +181,7 @@ namespace CubeTranslationExtractor
           return;
         using (ClosedXML.Excel.XLWorkbook xlWorkbook = new ClosedXML.Excel.XLWorkbook())
         {
-          xlWorkbook.Worksheets.Add((DataTable) this._translationDataTable, "Translation");
+          xlWorkbook.Worksheets.Add(this._translationDataTable, "Translation");
           xlWorkbook.SaveAs(saveFileDialog.FileName);
         }
       }

@@ -13,7 +13,7 @@ namespace CubeTranslationExtractor
     {
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
-      Application.Run((Form) new MainForm());
+      Application.Run(new MainForm());
     }
   }
 }

@@ -18,7 +18,7 @@ namespace CubeTranslationExtractor
 
     public void AddTranslation(string objectName, string defaultName, int language, TranslationCollection translations)
     {
-      DataRow row = this.Rows.Add((object) objectName, (object) defaultName);
+      DataRow row = this.Rows.Add(objectName, defaultName);
       foreach (Translation translation in translations)
       {
         // The row's own language is the DefaultName column.
@@ -27,7 +27,7 @@ namespace CubeTranslationExtractor
         string languageName = new CultureInfo(translation.Language).DisplayName;
         if (!this.Columns.Contains(languageName))
           this.Columns.Add(languageName);
-        row[languageName] = (object) translation.Caption;
+        row[languageName] = translation.Caption;
       }
     }
   }
