@@ -107,9 +107,9 @@ namespace CubeTranslationExtractor
       {
         // If the argument is not an ArrayList, every database on the server is read. OfType drops
         // a checked server root, so only databases remain.
-        ArrayList arrayList = args.Argument as ArrayList;
-        foreach (Database database in arrayList != null
-          ? arrayList.OfType<Database>()
+        ArrayList checkedObjects = args.Argument as ArrayList;
+        foreach (Database database in checkedObjects != null
+          ? checkedObjects.OfType<Database>()
           : this._olapServer.Databases.OfType<Database>())
         {
           CultureInfo cultureInfo = new CultureInfo(database.Language);
