@@ -112,9 +112,8 @@ namespace CubeTranslationExtractor
           ? checkedObjects.OfType<Database>()
           : this._olapServer.Databases.OfType<Database>())
         {
-          CultureInfo cultureInfo = new CultureInfo(database.Language);
           // With several databases, the last one read sets the language header.
-          this.defaultLanguage = cultureInfo.DisplayName;
+          this.defaultLanguage = new CultureInfo(database.Language).DisplayName;
           foreach (Cube cube in database.Cubes)
           {
             foreach (MeasureGroup measureGroup in cube.MeasureGroups)
